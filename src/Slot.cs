@@ -48,7 +48,7 @@ public class Slot : MonoBehaviour
         if (background.color != color[2])
         {
             AS.Play();
-            if (parts.itemtype == ItemType.Armor)
+            if (parts.itemtype == Item.ItemType.Weapon)
             {
                 // Slot numbers are 0-based and part IDs are 1-based.
                 robotPreview.partsID[0] = slotItemNum + 1;
