@@ -114,7 +114,7 @@ public class Player
 		string line = new string (' ', depth * 2) + go.name;
 		Text text = go.GetComponent<Text> ();
 		if (text != null) {
-			line += " \"" + text.text.TrimEnd ('\n').Replace ("\n", " / ") + "\" size " + text.fontSize;
+			line += " \"" + text.text.Trim ('\n').Replace ("\n", " / ") + "\" size " + text.fontSize;
 		}
 		if (go.GetComponent<InputField> () != null) {
 			line += " [" + go.GetComponent<InputField> ().text + "]";

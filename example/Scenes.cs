@@ -12,6 +12,7 @@ public static class Scenes
 	public static void Register (Engine engine, string server)
 	{
 		engine.scenes ["main"] = () => Main (server);
+		engine.scenes ["game"] = () => {};
 	}
 
 	static GameObject Make (string name, GameObject parent, params Type[] types)
@@ -139,6 +140,38 @@ public static class Scenes
 		BreakButton breakButton = Make ("BreakButton", partsPanelObject).AddComponent<BreakButton> ();
 		breakButton.partsPanel = partsPanel;
 		breakButton.robotList = robotList;
+
+		// Page 2: the lobby. The chat and the battle button each have their own socket.
+		GameObject lobby = Make ("Lobby", mainList, typeof (RectTransform));
+		lobby.transform.localPosition = new Vector3 (2 * Screen.width, 0, 0);
+		ConnectButton chat = Make ("ConnectButton", lobby, typeof (SocketIOComponent)).AddComponent<ConnectButton> ();
+		chat.socket = Socket (chat.gameObject, server);
+		chat.panel = Make ("ConnectPanel", lobby);
+		chat.userName = Make ("NameInput", chat.panel, typeof (InputField)).GetComponent<InputField> ();
+		Make ("Connect", chat.panel, typeof (Button));
+		chat.ChatPanel = Make ("ChatPanel", lobby);
+		chat.ChatPanel.SetActive (false);
+		chat.chatMsg = Make ("MessageInput", chat.ChatPanel, typeof (InputField)).GetComponent<InputField> ();
+		Make ("Send", chat.ChatPanel, typeof (Button));
+		chat.chattedText = Make ("ChatText", chat.ChatPanel, typeof (Text)).GetComponent<Text> ();
+
+		BattleButton battle = Make ("BattleButton", lobby, typeof (SocketIOComponent)).AddComponent<BattleButton> ();
+		battle.socket = Socket (battle.gameObject, server);
+		battle.waitPanel = Make ("WaitPanel", canvas);
+		battle.waitPanel.SetActive (false);
+		MatchManager matchManager = Make ("MatchManager", null).AddComponent<MatchManager> ();
+		matchManager.socket = battle.socket;
+		matchManager.waitCancelButton = Make ("CancelButton", battle.waitPanel, typeof (Button)).GetComponent<Button> ();
+		matchManager.fader = Make ("Fader", canvas, typeof (Image)).GetComponent<Image> ();
+		matchManager.fader.color = new Color (0, 0, 0, 0);
+		matchManager.fader.gameObject.SetActive (false);
+	}
+
+	static SocketIOComponent Socket (GameObject go, string server)
+	{
+		SocketIOComponent socket = go.GetComponent<SocketIOComponent> ();
+		socket.url = server;
+		return socket;
 	}
 
 	// A parts panel: child 0 scrolls the list of slots, child 1's child 0 holds the picked part's

@@ -1,4 +1,7 @@
+using System;
+using System.Diagnostics;
 using System.IO;
+using System.Threading;
 using UnityEngine;
 using Xunit;
 
@@ -7,7 +10,39 @@ using Xunit;
 // Runs a player of the example in-process: a frame after each command, as the program does.
 public static class Play
 {
-	public static string server = "http://127.0.0.1:9";
+	public static string server = StartServer ();
+
+	// The server stand-in on a free port, stopped when the tests end.
+	static string StartServer ()
+	{
+		string dir = AppContext.BaseDirectory;
+		while (!File.Exists (Path.Combine (dir, "stubs/server/server.js"))) {
+			dir = Path.GetDirectoryName (dir);
+		}
+		ProcessStartInfo start = new ProcessStartInfo ("node", "server.js") { WorkingDirectory = Path.Combine (dir, "stubs/server"), RedirectStandardOutput = true };
+		start.Environment ["PORT"] = "0";
+		Process node = Process.Start (start);
+		AppDomain.CurrentDomain.ProcessExit += (s, e) => node.Kill ();
+		return "http://127.0.0.1:" + node.StandardOutput.ReadLine ().Split (' ') [2];
+	}
+
+	// Runs frames of the players until the condition holds.
+	public static void Until (Func<bool> condition, params Player[] players)
+	{
+		for (int i = 0; !condition (); i++) {
+			Assert.True (i < 2000, "timed out");
+			foreach (Player player in players) {
+				player.engine.Frame ();
+			}
+			Thread.Sleep (5);
+		}
+	}
+
+	public static T Find<T> (Player player, string name)
+	{
+		Engine.current = player.engine;
+		return GameObject.Find (name).GetComponent<T> ();
+	}
 
 	public static Player Start (string prefs, params string[] commands)
 	{
