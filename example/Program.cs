@@ -77,7 +77,7 @@ public class Player
 				Tick ();
 			}
 		} else if (words [0] == "show") {
-			foreach (GameObject go in words.Length > 1 ? new[] { Found (words [1]) } : engine.Roots ().Where (go => go.activeInHierarchy)) {
+			foreach (GameObject go in words.Length > 1 ? new[] { Found (line.Trim ().Substring (5)) } : engine.Roots ().Where (go => go.activeInHierarchy)) {
 				Show (go, 0);
 			}
 		} else if (words [0] == "drag") {

@@ -12,7 +12,7 @@ public static class Scenes
 	public static void Register (Engine engine, string server)
 	{
 		engine.scenes ["main"] = () => Main (server);
-		engine.scenes ["game"] = () => {};
+		engine.scenes ["game"] = () => Game (server);
 	}
 
 	static GameObject Make (string name, GameObject parent, params Type[] types)
@@ -165,6 +165,47 @@ public static class Scenes
 		matchManager.fader = Make ("Fader", canvas, typeof (Image)).GetComponent<Image> ();
 		matchManager.fader.color = new Color (0, 0, 0, 0);
 		matchManager.fader.gameObject.SetActive (false);
+	}
+
+	static void Game (string server)
+	{
+		Make ("Field", null).AddComponent<CreateTile> ().tile = Engine.Asset (new GameObject ("Tile"));
+		NetworkManager networkManager = Make ("NetworkManager", null, typeof (SocketIOComponent)).AddComponent<NetworkManager> ();
+		networkManager.socket = Socket (networkManager.gameObject, server);
+		networkManager.maxWatt = 1000;
+		// Our base at the bottom of the field, the enemy's at the top.
+		foreach (string name in new[] { "MyBase", "EnemyBase" }) {
+			Base playerBase = Make (name, null).AddComponent<Base> ();
+			playerBase.transform.position = new Vector3 (0, name == "MyBase" ? -10 : 10, 0);
+			playerBase.bar = Make ("HealthBar", playerBase.gameObject).transform;
+			playerBase.networkManager = networkManager;
+		}
+		networkManager.myBase = GameObject.Find ("MyBase").transform;
+		networkManager.enemyBase = GameObject.Find ("EnemyBase").transform;
+
+		GameObject canvas = Make ("Canvas", null, typeof (RectTransform));
+		ChargeWatt chargeWatt = Make ("ChargeWatt", canvas).AddComponent<ChargeWatt> ();
+		chargeWatt.bar = Make ("WattBar", chargeWatt.gameObject, typeof (RectTransform)).GetComponent<RectTransform> ();
+		chargeWatt.wattText = Make ("WattText", chargeWatt.gameObject, typeof (Text)).GetComponent<Text> ();
+		chargeWatt.networkManager = networkManager;
+
+		// A line of the roster for each robot: its deploy button, name and watt.
+		BattleRobotList battleRobotList = Make ("BattleRobotList", canvas).AddComponent<BattleRobotList> ();
+		battleRobotList.networkManager = networkManager;
+		battleRobotList.robotText = new Text[8];
+		battleRobotList.WattText = new Text[8];
+		for (int i = 0; i < 8; i++) {
+			DeployButton deploy = Make ("DeployButton" + (i + 1), battleRobotList.gameObject, typeof (Button)).AddComponent<DeployButton> ();
+			deploy.num = i + 1;
+			deploy.networkManager = networkManager;
+			battleRobotList.robotText [i] = Make ("RobotName" + (i + 1), deploy.gameObject, typeof (Text)).GetComponent<Text> ();
+			battleRobotList.WattText [i] = Make ("RobotWatt" + (i + 1), deploy.gameObject, typeof (Text)).GetComponent<Text> ();
+		}
+		networkManager.battleRobotList = battleRobotList;
+
+		networkManager.endPanel = Make ("EndPanel", canvas);
+		Make ("GotoMenuButton", networkManager.endPanel).AddComponent<GotoMenuButton> ();
+		networkManager.endPanel.SetActive (false);
 	}
 
 	static SocketIOComponent Socket (GameObject go, string server)

@@ -4,6 +4,11 @@ using Xunit;
 
 public class LobbyTests
 {
+	public LobbyTests ()
+	{
+		Play.QuitAll ();
+	}
+
 	[Fact]
 	public void ChatReachesEveryConnectedPlayer ()
 	{
@@ -32,7 +37,7 @@ public class LobbyTests
 		Button secondCancel = Play.Find<MatchManager> (second, "MatchManager").waitCancelButton;
 		Image fader = Play.Find<MatchManager> (first, "MatchManager").fader;
 		Play.Until (() => !firstCancel.enabled && !secondCancel.enabled, first, second);
-		Play.Until (() => Play.Show (first, "Canvas").StartsWith ("no active") && Play.Show (second, "Canvas").StartsWith ("no active"), first, second);
+		Play.Until (() => Play.Show (first, "Lobby").StartsWith ("no active") && Play.Show (second, "Lobby").StartsWith ("no active"), first, second);
 		Assert.True (fader.color.a > 0.95f);
 		Assert.NotNull (Play.Find<ItemDataBase> (first, "ItemDataBase"));
 		Assert.Equal (16, Play.Find<MyRobotData> (second, "MyRobotData").myRobot.Count);

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Threading;
@@ -26,15 +27,26 @@ public static class Play
 		return "http://127.0.0.1:" + node.StandardOutput.ReadLine ().Split (' ') [2];
 	}
 
+	// Ends the players of earlier tests, so that their sockets leave the server.
+	public static void QuitAll ()
+	{
+		foreach (Player player in players) {
+			player.engine.scenes ["quit"] = () => {};
+			player.engine.LoadScene ("quit");
+		}
+		players.Clear ();
+		Thread.Sleep (100);
+	}
+
 	// Runs frames of the players until the condition holds.
 	public static void Until (Func<bool> condition, params Player[] players)
 	{
 		for (int i = 0; !condition (); i++) {
-			Assert.True (i < 2000, "timed out");
+			Assert.True (i < 5000, "timed out");
 			foreach (Player player in players) {
 				player.engine.Frame ();
 			}
-			Thread.Sleep (5);
+			Thread.Sleep (1);
 		}
 	}
 
@@ -44,9 +56,12 @@ public static class Play
 		return GameObject.Find (name).GetComponent<T> ();
 	}
 
+	static List<Player> players = new List<Player> ();
+
 	public static Player Start (string prefs, params string[] commands)
 	{
 		Player player = new Player (prefs, server, new StringWriter ());
+		players.Add (player);
 		player.engine.Frame ();
 		Do (player, commands);
 		return player;

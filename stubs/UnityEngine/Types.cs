@@ -140,6 +140,16 @@ namespace UnityEngine
 		{
 			return Math.Abs (f);
 		}
+
+		public static int Max (int a, int b)
+		{
+			return Math.Max (a, b);
+		}
+
+		public static float Min (float a, float b)
+		{
+			return Math.Min (a, b);
+		}
 	}
 
 	public static class Time

@@ -22,6 +22,8 @@ io.on('connection', (socket) => {
     }
   });
   socket.on('message', (data) => io.emit('Message', data));
+  socket.on('createRobot', (data) => socket.broadcast.emit('createRobot', data));
+  socket.on('attackRobot', (data) => io.emit('attackRobot', data));
 });
 
 server.listen(Number(process.env.PORT || 4567), '127.0.0.1', () => {
