@@ -86,14 +86,14 @@ public static class Scenes
 		GameObject partsPanelObject = Make ("PartsPanel", mainList, typeof (RectTransform));
 		partsPanelObject.transform.localPosition = new Vector3 (Screen.width, 0, 0);
 		PartsPanel partsPanel = partsPanelObject.AddComponent<PartsPanel> ();
-		GameObject armor = Make ("Armor", partsPanelObject, typeof (RectTransform));
+		GameObject armor = Make ("Armor", partsPanelObject, typeof (RectTransform), typeof (ArmorInventroy));
 		GameObject leg = Make ("Leg", partsPanelObject, typeof (RectTransform));
 		leg.SetActive (false);
-		GameObject preview = Make ("RobotPreView", partsPanelObject, typeof (RectTransform), typeof (Image));
+		GameObject preview = Make ("RobotPreView", partsPanelObject, typeof (RectTransform), typeof (Image), typeof (GetRenderer));
 		RobotPreView robotPreview = preview.AddComponent<RobotPreView> ();
 		robotPreview.robotList = robotList;
 		robotPreview.myRobot = myRobotData;
-		GameObject model = Make ("Model", preview, typeof (RobotRotation));
+		GameObject model = Make ("Model", preview, typeof (RobotRotation), typeof (RobotScale));
 		robotPreview.armorModel = Make ("ArmorModel", model).transform;
 		robotPreview.legModel = Make ("LegModel", model).transform;
 		robotPreview.weightRT = Make ("WeightBar", preview, typeof (RectTransform)).GetComponent<RectTransform> ();

@@ -35,7 +35,8 @@ namespace SocketIO
 		{
 			client = new SocketIOClient.SocketIO (new Uri (url));
 			client.OnAny ((name, ctx) => {
-				JsonNode data = ctx.RawText.Contains (",") ? ctx.GetValue<JsonNode> (0) : null;
+				// RawText is the event's JSON array: its name, then its data if it has any.
+				JsonNode data = JsonNode.Parse (ctx.RawText).AsArray ().Count > 1 ? ctx.GetValue<JsonNode> (0) : null;
 				received.Enqueue (new SocketIOEvent (name, new JSONObject (data)));
 				return Task.CompletedTask;
 			});
