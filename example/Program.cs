@@ -60,7 +60,7 @@ public class Player
 	{
 		try {
 			return Command (line);
-		} catch (ArgumentException e) {
+		} catch (SystemException e) {
 			output.WriteLine (e.Message);
 			return true;
 		}
