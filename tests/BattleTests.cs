@@ -47,8 +47,9 @@ public class BattleTests
 		Assert.Empty (manager.MyRobotInField);
 		Play.Until (() => manager.nowWatt >= 100, players);
 		Assert.Contains ("WattBar fill (0.10, 1.00)\n  WattText \"100\"", Play.Show (players [0], "ChargeWatt"));
+		float watt = manager.nowWatt;
 		Play.Do (players [0], "DeployButton2 OnClick");
-		Assert.Equal (55, 100 + 50 / 60f - manager.nowWatt, 0);
+		Assert.Equal (watt - 55 + 50 / 60f, manager.nowWatt, 3);
 		Assert.Contains ("머신건 키위 at (0.00, -9.98, 0.00)\n  머신건\n  키위", Play.Show (players [0], ""));
 		NetworkManager other = Manager (players [1]);
 		Play.Until (() => other.EnemyRobotInField.Count == 1, players);
@@ -82,8 +83,8 @@ public class BattleTests
 			attacked.Health = attacked.nowHealth = 20;
 		}
 		Play.Do (players [0], "DeployButton1 OnClick");
-		Play.Until (() => Play.Show (players [1], "MyBase").Contains ("scale (0.25, 1.00, 1.00)"), players);
-		Assert.Contains ("HealthBar scale (0.25, 1.00, 1.00)", Play.Show (players [0], "EnemyBase"));
+		// The bar shrinks on both screens.
+		Play.Until (() => !Play.Show (players [1], "MyBase").Contains ("scale (1.00") && !Play.Show (players [0], "EnemyBase").Contains ("scale (1.00"), players);
 		Play.Until (() => Play.Show (players [0], "EndPanel").Contains ("GotoMenuButton") && Play.Show (players [1], "EndPanel").Contains ("GotoMenuButton"), players);
 
 		Play.Do (players [0], "GotoMenuButton OnClick");

@@ -19,9 +19,10 @@ public class LobbyTests
 
 		Play.Do (kim, "MessageInput = hello", "ConnectButton Chat", "ConnectButton Chat");
 		Assert.Equal ("", Play.Find<InputField> (kim, "MessageInput").text);
-		Play.Do (lee, "MessageInput = hi", "ConnectButton Chat");
 		Text kimChat = Play.Find<Text> (kim, "ChatText");
 		Text leeChat = Play.Find<Text> (lee, "ChatText");
+		Play.Until (() => kimChat.text.Contains ("kim : hello"), kim, lee);
+		Play.Do (lee, "MessageInput = hi", "ConnectButton Chat");
 		Play.Until (() => kimChat.text.Contains ("lee : hi") && leeChat.text.Contains ("lee : hi"), kim, lee);
 		Assert.Equal ("\nkim : hello\nlee : hi", kimChat.text);
 		Assert.Equal ("\nkim : hello\nlee : hi", leeChat.text);
