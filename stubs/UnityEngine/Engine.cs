@@ -17,7 +17,7 @@ namespace UnityEngine
 		// A builder for each scene name; it makes the scene's objects and sets their fields.
 		public Dictionary<string, Action> scenes = new Dictionary<string, Action>();
 		public string prefsPath = "playerprefs.txt";
-		public float time;
+		float time;
 
 		internal List<GameObject> objects = new List<GameObject>();
 		internal List<Component> components = new List<Component>();
