@@ -12,8 +12,8 @@ public class CreateTile : MonoBehaviour
 		for (int i = -20; i < 21; i++) {
 			for (int j = -32; j < 33; j++) {
 				GameObject tileComp = Instantiate(tile, this.transform.position, this.transform.rotation)as GameObject;
-				tileComp.transform.localPosition = new Vector3(0.32f * i, 0.32f * j, 0);
 				tileComp.transform.SetParent(this.gameObject.transform);
+				tileComp.transform.localPosition = new Vector3(0.32f * i, 0.32f * j, 0);
 			}
 		}
 	}

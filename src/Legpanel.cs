@@ -40,7 +40,7 @@ public class Legpanel : MonoBehaviour
 				if(i == 0){
 					Destroy (this.transform.GetChild (1).GetChild (0).GetChild (0).gameObject);
 				}
-				else	if(myrobot.myRobot[i-1].itemModel.name != this.transform.GetChild (1).GetChild (0).name){
+				else	if(myrobot.myRobot[i-1].itemModel.name != this.transform.GetChild (1).GetChild (0).GetChild (0).name){
 					Destroy (this.transform.GetChild (1).GetChild (0).GetChild (0).gameObject);
 					
 					GameObject spawn = Instantiate (myrobot.myRobot[i-1].itemModel, this.transform.position, myrobot.myRobot[i-1].itemModel.transform.rotation)as GameObject;

@@ -23,6 +23,8 @@ public class RobotPreView : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
+	    // The list's Start may not have run yet, so the saved parts are read into it first.
+	    robotList.UpdatePartsArray();
 	    partsID[0] = robotList.partsID[0, 0];
 	    partsID[1] = robotList.partsID[1, 0];
 	}

@@ -14,7 +14,7 @@ public class ScrollListScale : MonoBehaviour
         nowWidth = firstPanelWidth*(Screen.width/firstPanelWidth);
 
         // Anchors the list to the right edge with its left side one screen width away.
-        RT.offsetMin = new Vector2(-nowWidth, RT.offsetMax.y);
+        RT.offsetMin = new Vector2(-nowWidth, RT.offsetMin.y);
         RT.offsetMax = new Vector2(0, RT.offsetMax.y);
     }
 
