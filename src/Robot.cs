@@ -49,7 +49,7 @@ public class Robot : MonoBehaviour
 			}
 		}
 
-		GameObject enemyBase = GameObject.Find("EnemyBase");
+		GameObject enemyBase = networkManager.enemyBase.gameObject;
 		if (TargetRobot == null && Vector3.Distance(transform.position, enemyBase.transform.position) <= Range) {
 			TargetRobot = enemyBase;
 		}
