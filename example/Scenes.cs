@@ -89,8 +89,8 @@ public static class Scenes
 		GameObject armor = Make ("Armor", partsPanelObject, typeof (RectTransform), typeof (ArmorInventroy));
 		GameObject leg = Make ("Leg", partsPanelObject, typeof (RectTransform));
 		leg.SetActive (false);
-		GameObject preview = Make ("RobotPreView", partsPanelObject, typeof (RectTransform), typeof (Image), typeof (GetRenderer));
-		RobotPreView robotPreview = preview.AddComponent<RobotPreView> ();
+		GameObject preview = Make ("RobotPreview", partsPanelObject, typeof (RectTransform), typeof (Image), typeof (GetRenderer));
+		RobotPreview robotPreview = preview.AddComponent<RobotPreview> ();
 		robotPreview.robotList = robotList;
 		robotPreview.myRobot = myRobotData;
 		GameObject model = Make ("Model", preview, typeof (RobotRotation), typeof (RobotScale));
@@ -217,7 +217,7 @@ public static class Scenes
 
 	// A parts panel: child 0 scrolls the list of slots, child 1's child 0 holds the picked part's
 	// model, child 2 shows its stats.
-	static void PartsPanelSide (GameObject panel, string name, bool isWeapon, Slot slot, RobotList robotList, PartsPanel partsPanel, MyRobotData myRobotData, RobotPreView robotPreview)
+	static void PartsPanelSide (GameObject panel, string name, bool isWeapon, Slot slot, RobotList robotList, PartsPanel partsPanel, MyRobotData myRobotData, RobotPreview robotPreview)
 	{
 		GameObject scroll = Make (name + "Scroll", panel, typeof (RectTransform), typeof (ScrollRect));
 		GameObject list = Make (name + "List", scroll, typeof (RectTransform), typeof (HorizontalLayoutGroup), typeof (PartsScrollScale));

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class AssambleButton : MonoBehaviour
 {
-	public RobotPreView robotPreview;
+	public RobotPreview robotPreview;
 
 	public RobotList robotList;
 	public PartsPanel partsPanel;

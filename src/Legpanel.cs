@@ -8,7 +8,7 @@ public class Legpanel : MonoBehaviour
 	
 	public MyRobotData myrobot;
 	
-	public RobotPreView robotPreview;
+	public RobotPreview robotPreview;
 	
 	public int nowShowPartsNum = 0;
 	

@@ -8,7 +8,7 @@ public class PartsInfo : MonoBehaviour
 	/// </summary>
 	public int isLeg;
 
-	public RobotPreView robotPreview;
+	public RobotPreview robotPreview;
 	
 	public MyRobotData myrobot;
 

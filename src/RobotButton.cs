@@ -11,7 +11,7 @@ public class RobotButton : MonoBehaviour
 
     public RobotList robotList;
 
-    public RobotPreView robotPreView;
+    public RobotPreview robotPreView;
 
     public AudioSource AS;
 

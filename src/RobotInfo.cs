@@ -3,7 +3,7 @@ using UnityEngine.UI;
 
 public class RobotInfo : MonoBehaviour
 {
-    public RobotPreView robotPreview;
+    public RobotPreview robotPreview;
 
     public MyRobotData myrobot;
 

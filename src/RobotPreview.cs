@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-public class RobotPreView : MonoBehaviour
+public class RobotPreview : MonoBehaviour
 {
     public RobotList robotList;
 

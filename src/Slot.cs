@@ -18,7 +18,7 @@ public class Slot : MonoBehaviour
 
     RobotList robotList;
     PartsPanel partsPanel;
-    RobotPreView robotPreview;
+    RobotPreview robotPreview;
 
     // Use this for initialization
 	void Start ()
@@ -27,7 +27,7 @@ public class Slot : MonoBehaviour
 	    // Depends on a fixed hierarchy: four levels up is the PartsPanel, and its child 2 is the
 	    // preview.
 	    partsPanel = transform.parent.parent.parent.parent.GetComponent<PartsPanel>();
-	    robotPreview = transform.parent.parent.parent.parent.GetChild(2).GetComponent<RobotPreView>();
+	    robotPreview = transform.parent.parent.parent.parent.GetChild(2).GetComponent<RobotPreview>();
 
         text = transform.GetChild(0).GetComponent<Text>();
         

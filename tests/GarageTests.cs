@@ -19,10 +19,10 @@ public class GarageTests
 	{
 		Player player = Play.Start (Play.Prefs ("Armor3=3\nLeg3=11\nArmor4=5\nLeg4=9\n"), "RobotButton3 OnClick");
 		Assert.Contains ("RobotButton3 RGBA(0.300, 0.600, 1.000, 1.000)", Play.Show (player, "RobotButtons"));
-		Assert.Contains ("ArmorModel\n      데빌클로\n    LegModel\n      탱커\n  WeightBar fill (1.00, 0.56)", Play.Show (player, "RobotPreView"));
+		Assert.Contains ("ArmorModel\n      데빌클로\n    LegModel\n      탱커\n  WeightBar fill (1.00, 0.56)", Play.Show (player, "RobotPreview"));
 		// A saved robot whose weapon is heavier than its legs carry is shown overweight.
 		Play.Do (player, "RobotButton4 OnClick");
-		Assert.StartsWith ("RobotPreView RGBA(1.000, 0.300, 0.300, 1.000)\n", Play.Show (player, "RobotPreView"));
+		Assert.StartsWith ("RobotPreview RGBA(1.000, 0.300, 0.300, 1.000)\n", Play.Show (player, "RobotPreview"));
 	}
 
 	[Fact]
