@@ -21,10 +21,9 @@ public class PartsListPanel : MonoBehaviour
 					spawn.transform.SetParent (this.transform);
 					spawn.GetComponent<Slot> ().parts = myRobots.myRobot[i];
 					spawn.GetComponent<Slot>().slotItemNum = i;
-					RectTransform rect =	spawn.GetComponent<RectTransform>();
 					// SetParent keeps the world scale, so the local scale is reset to 1 to fit the
 					// list.
-					rect.localScale = new Vector3(1, 1, 1);
+					spawn.GetComponent<RectTransform>().localScale = new Vector3(1, 1, 1);
 				}
 			}else {
 				if(myRobots.myRobot[i].itemtype == Item.ItemType.Leg){
@@ -32,8 +31,7 @@ public class PartsListPanel : MonoBehaviour
 					spawn.transform.SetParent (this.transform);
 					spawn.GetComponent<Slot> ().parts = myRobots.myRobot[i];
 					spawn.GetComponent<Slot>().slotItemNum = i;
-					RectTransform rect =	spawn.GetComponent<RectTransform>();
-					rect.localScale = new Vector3(1, 1, 1);
+					spawn.GetComponent<RectTransform>().localScale = new Vector3(1, 1, 1);
 				}
 			}
 
