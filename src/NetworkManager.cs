@@ -38,7 +38,7 @@ public class NetworkManager : MonoBehaviour
 	void Start ()
 	{
 		myRobotData = FindObjectOfType<MyRobotData>();
-		for (int i = 0; i < 8; i++) {
+		for (int i = 0; i < MyRobot.Length; i++) {
 			int armor = PlayerPrefs.GetInt("Armor" + (i + 1));
 			int leg = PlayerPrefs.GetInt("Leg" + (i + 1));
 			MyRobot[i] = (armor != 0 && leg != 0) ? BuildRobot(armor, leg) : null;
